@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class ButtonMove : MonoBehaviour
+{
+
+    // Use this for initialization
+    void Start()
+    {
+        print(name);
+    }
+}

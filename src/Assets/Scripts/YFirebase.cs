@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class YFirebase
+{
+    public static void Init()
+    {
+    }
+}

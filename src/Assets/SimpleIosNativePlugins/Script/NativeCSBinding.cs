@@ -1,0 +1,6 @@
+using System;
+using AOT;
+
+public sealed class MonoPInvokeCallbackAttribute : Attribute {
+    public MonoPInvokeCallbackAttribute(Type type) {}
+}
