@@ -1,5 +1,4 @@
 using UnityEngine;
-using YG;
 public class SaundController : MonoBehaviour
 {
     [SerializeField]

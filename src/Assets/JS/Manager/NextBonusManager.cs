@@ -38,9 +38,9 @@ public class NextBonusManager : MonoBehaviour
     void ButtonInit()
     {
         MaskAllButtonPanel.SetActive(false);
-        ButtonGetNextGift.GetComponent<Button>().onClick.AddListener(clameReward);
-        LockNextBounsButton.GetComponent<Button>().onClick.AddListener(CloseBonusPanel);
-        UnLockNextBounsButton.GetComponent<Button>().onClick.AddListener(CloseGetGiftPanel);
+        ButtonGetNextGift.GetComponent<UnityEngine.UI.Button>().onClick.AddListener(clameReward);
+        LockNextBounsButton.GetComponent<UnityEngine.UI.Button>().onClick.AddListener(CloseBonusPanel);
+        UnLockNextBounsButton.GetComponent<UnityEngine.UI.Button>().onClick.AddListener(CloseGetGiftPanel);
     }
     void NextBonusGiftInit()
     {

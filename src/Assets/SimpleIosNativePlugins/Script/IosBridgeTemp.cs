@@ -1,7 +1,6 @@
 using System.Reflection;
 using UnityEngine;
 
-using CyraTo.IronSource;
 using CyraTo.Common;
 
 public class IosBridgeTemp

@@ -1,6 +1,4 @@
 using UnityEngine;
-using YG;
-using static UnityEngine.EventSystems.EventTrigger;
 
 public class Mananger : MonoBehaviour
 {

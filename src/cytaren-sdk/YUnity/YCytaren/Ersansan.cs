@@ -1,4 +1,3 @@
-using LitJson;
 using UnityEngine;
 
 #if (UNITY_IOS || UNITY_ANDROID || UNITY_TVOS || UNITY_WEBGL)

@@ -1,5 +1,4 @@
 using System;
-using LitJson;
 using UnityEngine;
 
 #if (UNITY_IOS || UNITY_ANDROID || UNITY_TVOS || UNITY_WEBGL)

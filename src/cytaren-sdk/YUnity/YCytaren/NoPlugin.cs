@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System;
-using LitJson;
 using UnityEngine;
 
 #if (UNITY_IOS || UNITY_ANDROID || UNITY_TVOS || UNITY_WEBGL)

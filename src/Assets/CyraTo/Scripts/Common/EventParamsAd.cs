@@ -8,11 +8,11 @@ namespace CyraTo.Common
         private AdUnitType m_adUnitType;
         private int m_adUnitIndex;
 
-        public EventParamsAd(int _adUnitNetwork, AdUnitType _adUnitType, int _adUnitIndex)
+        public EventParamsAd(int network, AdUnitType adUnitType, int index)
         {
-            m_adUnitNetwork = (AdUnitNetwork)_adUnitNetwork;
-            m_adUnitType = _adUnitType;
-            m_adUnitIndex = _adUnitIndex;
+            m_adUnitNetwork = (AdUnitNetwork)network;
+            m_adUnitType = adUnitType;
+            m_adUnitIndex = index;
         }
 
         public AdUnitNetwork s_adUnitNetwork { get { return m_adUnitNetwork; } private set { m_adUnitNetwork = value; } }

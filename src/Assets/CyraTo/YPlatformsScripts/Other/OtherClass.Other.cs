@@ -1,7 +1,6 @@
 using CyraTo.Common;
 using UnityEngine;
 using System;
-using UnityEngine.Events;
 
 namespace CyraTo.Platforms.Other{
 

@@ -1,0 +1,1 @@
+public static class ExampleMain { public static void Main() {} }

@@ -1,0 +1,5 @@
+public enum BannerType
+{
+    Small,
+    Big
+}

@@ -1,0 +1,5 @@
+public static class Assetszzl
+{
+    // 是否在游戏页面
+    public static bool isPlayPage;
+}

@@ -1,0 +1,7 @@
+public enum AdSdkType
+{
+    MGC,
+    MOMOYU,
+    ERSANSAN,
+    OPPO
+}

@@ -1,0 +1,9 @@
+public enum AdType
+{
+    None,
+    Interstitial,
+    NewInterstitial,
+    FullVideo,
+    RewardVideo,
+    Banner
+}
