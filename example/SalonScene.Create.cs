@@ -49,7 +49,7 @@ public sealed partial class SalonScene
         GameObject scrollButton = Make("ScrollButton", null, 0f, -5f);
 
         // The clients: Client_0 is the selfie, Client_1..5 drawn clients, each with a head and eyes.
-        GameObject clientRoot = Make("ClientRoot", null, 6f, -0.5f);
+        GameObject clientRoot = Make("ClientRoot", null, 0f, -0.5f);
         GameObject players = Make("Players", clientRoot);
         PlayerController playerController = players.AddComponent<PlayerController>();
         var clients = new GameObject[6];
