@@ -124,7 +124,10 @@ public class AdTests
         Ersansan.requireThreeMinutes = true;
         Ersansan.CheckShowInterSanfenZhong();
         Assert.Equal(1, Salon.Count("[CytarenSdk] PlayFullVideo(233)"));
-        EngineLoop.Run(170f);
+        EngineLoop.Run(160f);
+        Ersansan.CheckShowInterSanfenZhong();
+        Assert.Equal(1, Salon.Count("[CytarenSdk] PlayFullVideo(233)"));
+        EngineLoop.Run(10f);
         Ersansan.CheckShowInterSanfenZhong();
         Assert.Equal(2, Salon.Count("[CytarenSdk] PlayFullVideo(233)"));
     }
@@ -138,9 +141,10 @@ public class AdTests
         Assert.Equal(0, Salon.Count("[CytarenSdk] PlayFullVideoTime(MGC)"));
         sdk.TEST_MGC = true;
         MengGongChang.PlayFullVideoTime();
+        EngineLoop.Run(29f);
         MengGongChang.PlayFullVideoTime();
         Assert.Equal(1, Salon.Count("[CytarenSdk] PlayFullVideoTime(MGC)"));
-        EngineLoop.Run(31f);
+        EngineLoop.Run(2f);
         MengGongChang.PlayFullVideoTime();
         Assert.Equal(2, Salon.Count("[CytarenSdk] PlayFullVideoTime(MGC)"));
     }

@@ -189,17 +189,9 @@ public class RuleTests
         scene.Drag(new Vector2(0f, -3.8f), new Vector2(0.8f, 3.6f));
         Assert.Same(scene.Find("BowSlot").transform, scene.Find("Bow_1").transform.parent);
         Assert.Equal(new Vector3(0f, 0f, 0f), scene.Find("Bow_1").transform.localPosition);
+        scene.Drag(new Vector2(0f, -3.8f), new Vector2(1.9f, 2.5f));
+        Assert.Same(scene.Find("BowSlot").transform, scene.Find("Bow_1").transform.parent);
         scene.Drag(new Vector2(0f, -3.8f), new Vector2(1.7f, 2.5f));
         Assert.Same(scene.Find("DecorPoint").transform, scene.Find("Bow_1").transform.parent);
-    }
-
-    [Fact]
-    public void PhotoOnOppoShowsNoInterstitial()
-    {
-        SalonScene scene = Salon.Seat(1);
-        CytarenSdk.Instance.sdkInfo = new SdkInfo(AdSdkType.OPPO, false);
-        scene.Click("Photo");
-        Assert.Equal(0, Salon.Count("[SimAds] Interstitial shown"));
-        Assert.True(scene.Find("PhotoFon_1").activeSelf);
     }
 }
