@@ -80,14 +80,12 @@ namespace UnityEngine
 
     public enum TextureFormat
     {
-        RGB24 = 3,
-        RGBA32 = 4
+        RGB24 = 3
     }
 
     public enum TextureWrapMode
     {
-        Repeat,
-        Clamp
+        Repeat
     }
 
     public class Texture : Object
