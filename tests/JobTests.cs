@@ -62,6 +62,8 @@ public class JobTests
     public void TipsAndSwipesScrollTheTableAndDecorReplacesHairPastTabThree()
     {
         SalonScene scene = Salon.Seat(1);
+        Assert.False(scene.Click("TipLeft"));
+        Assert.Equal(0, scene.Get<CameraScroll>("CameraScroll").index);
         scene.Click("TipRight");
         scene.Wait(2f);
         Assert.Equal(1, scene.Get<CameraScroll>("CameraScroll").index);
