@@ -118,8 +118,13 @@ public class JobTests
         scene.Click("Player_0");
         scene.Wait(0.5f);
         RawImage image = scene.Get<RawImage>("SelfieImage");
-        Assert.True(((WebCamTexture)image.texture).isPlaying);
+        WebCamTexture first = (WebCamTexture)image.texture;
+        Assert.True(first.isPlaying);
         Assert.True(scene.Find("SelfieMask").activeSelf);
+        scene.Click("Player_0");
+        scene.Wait(0.5f);
+        Assert.False(first.isPlaying);
+        Assert.True(((WebCamTexture)image.texture).isPlaying);
 
         scene.Click("btCamera");
         scene.Wait(0.5f);
@@ -128,6 +133,10 @@ public class JobTests
         Assert.True(scene.Find("Client_0").activeSelf);
         Assert.Same(scene.Find("Head_0").transform, scene.Find("HairRoot").transform.parent);
         Assert.False(scene.Find("SelfieMask").activeSelf);
+
+        Random.InitState(1); // the photo's draw picks its first animation
+        scene.Click("Photo");
+        Assert.StartsWith("Photo", scene.Get<Animator>("PhotoFon_1").playingState);
     }
 
     [Fact]
@@ -156,6 +165,10 @@ public class JobTests
         File.WriteAllText(Path.Combine(folder, "PlayerPrefs.txt"), "lastClameDate\t2020-01-01\nisRecordFristDay\t1\n");
         scene = Salon.Start(folder);
         scene.Click("ButtonGetNextGift");
+        scene.Click("TipClose");
+        scene.Wait(0.1f);
+        Assert.True(scene.Find("ButtonGetNextGift").activeSelf);
+        scene.Click("ButtonGetNextGift");
         Assert.Equal("确定观看视频解锁全部？", scene.Get<Text>("TipText").text);
         scene.Click("TipConfirm");
         Assert.False(scene.Find("TipPanel").activeSelf);
@@ -164,6 +177,8 @@ public class JobTests
         {
             Assert.False(scene.Find(mask).activeSelf);
         }
+        scene.Wait(0.1f);
+        Assert.False(scene.Find("ButtonGetNextGift").activeSelf);
     }
 
     [Fact]
@@ -193,9 +208,13 @@ public class JobTests
         Assert.Equal(-8.89f, scene.Find("BorderLeft").transform.position.x, 2);
         Assert.Equal(8.89f, scene.Find("BorderRight").transform.position.x, 2);
 
+        Image cameraImage = scene.Get<Image>("CameraImage");
+        cameraImage.sprite = new Sprite();
         scene.Click("btOpenCamera");
         scene.Wait(0.1f);
-        Assert.True(((WebCamTexture)scene.Get<Image>("CameraImage").material.mainTexture).isPlaying);
+        Assert.Null(cameraImage.sprite);
+        Assert.True(((WebCamTexture)cameraImage.material.mainTexture).isPlaying);
+        Assert.Null(scene.Get<Image>("PhotoImage").material.mainTexture);
 
         LoadingVideoAdsProcess.Instance.ProcessLoadingResult(true);
         Assert.Equal("Video Loading Fail !!", LoadingVideoAdsProcess.Instance.loading_result.GetComponent<Text>().text);

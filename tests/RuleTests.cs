@@ -98,11 +98,12 @@ public class RuleTests
     }
 
     [Fact]
-    public void CombAndTowelRenumberTheFrontLayersInTheirNewOrder()
+    public void CombAndTowelRenumberTheFrontLayersInTheirNewOrderAndTowelledHairGoesBack()
     {
+        SalonScene scene = null;
         foreach (string tool in new[] { "Comb", "Towel" })
         {
-            SalonScene scene = UseTool(1, tool);
+            scene = UseTool(1, tool);
             var layers = new List<int>();
             for (int i = 0; i < 12; i++)
             {
@@ -113,6 +114,8 @@ public class RuleTests
             layers.Sort();
             Assert.Equal(new[] { -4, -3, -2, -1, 0, 1, 2, 3, 4, 5, 6, 7 }, layers);
         }
+        scene.Wait(0.5f);
+        Assert.InRange(Salon.Strand(scene, 3).localScale.y, 1.18f, 1.22f);
     }
 
     [Fact]

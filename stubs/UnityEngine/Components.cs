@@ -133,6 +133,15 @@ namespace UnityEngine
 
     public class Material : Object
     {
+        public Material()
+        {
+        }
+
+        public Material(Material source)
+        {
+            mainTexture = source.mainTexture;
+        }
+
         public Texture mainTexture { get; set; }
     }
 

@@ -9,9 +9,14 @@ namespace UnityEngine.UI
         public string text { get; set; } = "";
     }
 
+    // Without a material of its own, an Image draws with the default UI material that all Images share.
     public class Image : Behaviour
     {
-        public Material material { get; set; } = new Material();
+        private static readonly Material s_defaultMaterial = new Material();
+        private Material m_material;
+
+        public Sprite sprite { get; set; }
+        public Material material { get { return m_material ?? s_defaultMaterial; } set { m_material = value; } }
     }
 
     public class RawImage : Behaviour

@@ -113,7 +113,7 @@ public class PlayerController : MonoBehaviour
                 _player[_id].transform.parent = _fon[1].transform;
                 _instrument.SetActive(false);
                 int _fons0 = Random.Range(0, 2);
-                _fon[_fons0].GetComponent<Animator>().Play("Photo_1");
+                _fon[1].GetComponent<Animator>().Play(_fons0 == 0 ? "Photo" : "Photo_1");
                 _player[_id].transform.localPosition = new Vector2(0f, -2.3f);
                 _player[_id].transform.localScale = new Vector2(1f, 1f);
                 _player[_id].transform.localRotation = new Quaternion(0f, 0f, 0f, 1f);

@@ -211,12 +211,11 @@ public class Hair : MonoBehaviour
         if (_towel && !comboEnd)
         {
             _hair.transform.localScale = Vector2.Lerp(_hair.transform.localScale, new Vector2(_hair.transform.localScale.x, leng), 20 * Time.deltaTime);
-            if (_hair.transform.localScale.y > leng - 0.02f)
+            if (Mathf.Abs(_hair.transform.localScale.y - leng) < 0.02f)
             {
                 comboEnd = true;
                 _towel = false;
             }
-            _towel = false;
         }
         
         //зачіска від грабель

@@ -65,7 +65,6 @@ public class NextBonusManager : MonoBehaviour
         if (trueTime != lastClameDate)//当前时间和我保存的时间不相同
         {
             isNextDay = true;
-            PlayerPrefs.SetInt(playprefs_nextBouns, 1);
             ADS_Center.Instance.ADD_TipPanl("确定观看视频解锁全部？", true, () => { CytarenSdk.PlayVideo(GetGift); });
         }
         else
@@ -102,6 +101,7 @@ public class NextBonusManager : MonoBehaviour
     }
     public void GetGift()
     {
+        PlayerPrefs.SetInt(playprefs_nextBouns, 1);
         GetGiftPanel.gameObject.SetActive(true);
         MaskAllButtonPanel.SetActive(true);
         ADSManager.Instance.GetNextBonous();

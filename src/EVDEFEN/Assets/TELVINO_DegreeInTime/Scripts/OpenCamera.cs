@@ -52,10 +52,11 @@ public class OpenCamera : MonoBehaviour
             if (webCamTexture != null)
             {
                 webCamTexture.Stop();
+                Destroy(webCamTexture);
             }
 
             int flag = 0;
-            while (WebCamTexture.devices.Length <= 0)
+            while (WebCamTexture.devices.Length <= 0 && flag < 10)
             {
                 yield return new WaitForEndOfFrame();
                 flag++;
@@ -74,13 +75,24 @@ public class OpenCamera : MonoBehaviour
                 webCamTexture = new WebCamTexture(devicename, maxl, maxl == Screen.height ? Screen.width : Screen.height, 30);
                 webCamTexture.wrapMode = TextureWrapMode.Repeat;
 
-                cameraTexObject.GetComponent<Image>().material.mainTexture = webCamTexture;
+                Image image = cameraTexObject.GetComponent<Image>();
+                image.sprite = null;
+                image.material = new Material(image.material);
+                image.material.mainTexture = webCamTexture;
                 webCamTexture.Play();
             }
         }
         else
         {
             Debug.LogError("未获得读取摄像头权限");
+        }
+    }
+
+    void OnDestroy()
+    {
+        if (webCamTexture != null)
+        {
+            webCamTexture.Stop();
         }
     }
 }

@@ -191,6 +191,11 @@ public class PhotoCore : MonoBehaviour
         //有时候会返回给开启失败）
         if (Application.HasUserAuthorization(UserAuthorization.WebCam))
         {
+            if (webCamTexture != null)
+            {
+                webCamTexture.Stop();
+                Destroy(webCamTexture);
+            }
             //创建一个WebCamTexture对象（包含摄像头信息）
             webCamTexture = new WebCamTexture();
             //获取手机上所有的摄像头设备  devices是一个数组
