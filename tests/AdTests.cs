@@ -97,6 +97,7 @@ public class AdTests
         CytarenSdk.Instance.ShowInterstitial();
         Assert.Equal(2, Salon.Count("[CytarenSdk] NewInterstitial(Momoyu)"));
 
+        Application.platform = RuntimePlatform.Android;
         Momoyu.UpdateLastClosedBannerTime();
         Momoyu.ShowBanner(0);
         Assert.Empty(CytarenSdk.UnityJo.calls);

@@ -32,6 +32,10 @@ public class ComdPos : MonoBehaviour
             _layer = 0;
             pointsList.RemoveRange(0, pointsList.Count);
         }
+        if (Input.GetMouseButtonUp(0))
+        {
+            _dge.enabled = false;
+        }
         if (Input.GetMouseButtonUp(0) && _activ)
         {
             _saund.OffInstrument(4);

@@ -33,6 +33,10 @@ public class TestCamera : MonoBehaviour
         {
             if (divices[i].isFrontFacing)
             {
+                if (_camera != null)
+                {
+                    _camera.Stop();
+                }
                 _camera = new WebCamTexture(divices[i].name);
                 _camera.Play();
                 gameObject.GetComponent<RawImage>().texture = _camera;
@@ -51,6 +55,10 @@ public class TestCamera : MonoBehaviour
             {
                 if (divices[i].isFrontFacing)
                 {
+                    if (_camera != null)
+                    {
+                        _camera.Stop();
+                    }
                     _camera = new WebCamTexture(divices[i].name);
                     gameObject.GetComponent<RawImage>().texture = _camera;
                     _camera.Play();

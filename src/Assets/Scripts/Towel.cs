@@ -26,6 +26,10 @@ public class Towel : MonoBehaviour
         {
             pointsList.RemoveRange(0, pointsList.Count);
         }
+        if (Input.GetMouseButtonUp(0))
+        {
+            _dge.enabled = false;
+        }
         if (Input.GetMouseButtonUp(0)&&_activ)
         {
             _saund.OffInstrument(2);

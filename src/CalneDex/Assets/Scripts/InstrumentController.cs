@@ -178,7 +178,7 @@ public class InstrumentController : MonoBehaviour
                                     _timeInput = 0;
                                 }
                             }
-                            if (countInputShover >= _showerAll.Count-1)
+                            if (countInputShover >= _showerAll.Count)
                             {
                                 countInputShover = 0;
                             }

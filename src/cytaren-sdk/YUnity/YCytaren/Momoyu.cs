@@ -140,7 +140,7 @@ public class Momoyu
     {
         if (Time.unscaledTime - last_closed_banner_time > bannerLimitTime)
         {
-            if (CytarenSdk.IsNoAds || CytarenSdk.Instance.CurrentSdkType != AdSdkType.MOMOYU)
+            if (Application.platform != RuntimePlatform.Android || CytarenSdk.IsNoAds || CytarenSdk.Instance.CurrentSdkType != AdSdkType.MOMOYU)
             {
                 return;
             }
