@@ -208,8 +208,8 @@ public class PhotoCore : MonoBehaviour
                 {
                     //将当前摄像头的名字（字符串）赋值给webCamTexture的deviceName
                     webCamTexture.deviceName = devices[i].name;
-                    //在指定的NawwImage上显示获取的图像（webCamTexture.data包含的纹理）
-                    //thisNawwImage是引用手机上的一个NawwImage组件 这个引用应该一开始就生成的
+                    //在指定的RawImage上显示获取的图像（webCamTexture.data包含的纹理）
+                    //thisRawImage是引用手机上的一个RawImage组件 这个引用应该一开始就生成的
                     if (targetTexture != null)
                     {
                         targetTexture.texture = webCamTexture;
