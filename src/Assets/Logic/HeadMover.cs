@@ -19,10 +19,10 @@ public class HeadMover : MonoBehaviour
         if (_pos.y > -2 && Input.GetMouseButton(0))
         {
             activ = true;
-            Vector3 q = _pos - transform.position;
-            q.Normalize();
-            float a = Mathf.Atan2(q.x, -q.y) * 1.4323945f;
-            transform.localRotation = Quaternion.Lerp(transform.localRotation, Quaternion.AngleAxis(a, Vector3.forward), 5f * Time.deltaTime);
+            Vector3 direction = _pos - transform.position;
+            direction.Normalize();
+            float angle = Mathf.Atan2(direction.x, -direction.y) * 1.4323945f;
+            transform.localRotation = Quaternion.Lerp(transform.localRotation, Quaternion.AngleAxis(angle, Vector3.forward), 5f * Time.deltaTime);
             if (_eyes != null)
             {
                 float newX = _pos.x / 40;

@@ -17,12 +17,12 @@ public class OpenCamera : MonoBehaviour
     }
     private RawImage backGround;
 
-    private RawImage GetDogBackTexture()
+    private RawImage GetBackGround()
     {
         return backGround;
     }
 
-    private RawImage cameraMaterial;
+    private RawImage cameraImage;
     private bool isOpenCamera = true;
 
     /// <summary>
@@ -55,11 +55,11 @@ public class OpenCamera : MonoBehaviour
                 Destroy(webCamTexture);
             }
 
-            int flag = 0;
-            while (WebCamTexture.devices.Length <= 0 && flag < 10)
+            int frames = 0;
+            while (WebCamTexture.devices.Length <= 0 && frames < 10)
             {
                 yield return new WaitForEndOfFrame();
-                flag++;
+                frames++;
             }
 
             WebCamDevice[] devices = WebCamTexture.devices;

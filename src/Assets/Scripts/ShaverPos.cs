@@ -13,9 +13,9 @@ public class ShaverPos : MonoBehaviour
     {
         if (collision.gameObject.CompareTag("Hair"))
         {
-            Color golor = collision.gameObject.GetComponent<SpriteRenderer>().color;
-            golor.a = 0.4f;
-            _partical.startColor = golor ;
+            Color color = collision.gameObject.GetComponent<SpriteRenderer>().color;
+            color.a = 0.4f;
+            _partical.startColor = color;
             _partical.Play();
         }
         else if (!collision.gameObject.CompareTag("Hair"))

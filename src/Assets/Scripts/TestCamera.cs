@@ -27,17 +27,17 @@ public class TestCamera : MonoBehaviour
     public void StartGame()
     {
         pos =transform.localPosition;
-        WebCamDevice[] divices;
-        divices = WebCamTexture.devices;
-        for (int i = 0; i < divices.Length; i++)
+        WebCamDevice[] devices;
+        devices = WebCamTexture.devices;
+        for (int i = 0; i < devices.Length; i++)
         {
-            if (divices[i].isFrontFacing)
+            if (devices[i].isFrontFacing)
             {
                 if (_camera != null)
                 {
                     _camera.Stop();
                 }
-                _camera = new WebCamTexture(divices[i].name);
+                _camera = new WebCamTexture(devices[i].name);
                 _camera.Play();
                 gameObject.GetComponent<RawImage>().texture = _camera;
             }
@@ -49,17 +49,17 @@ public class TestCamera : MonoBehaviour
         yield return Application.RequestUserAuthorization(UserAuthorization.WebCam);
         if (Application.HasUserAuthorization(UserAuthorization.WebCam))
         {
-            WebCamDevice[] divices;
-            divices = WebCamTexture.devices;
-            for (int i = 0; i < divices.Length; i++)
+            WebCamDevice[] devices;
+            devices = WebCamTexture.devices;
+            for (int i = 0; i < devices.Length; i++)
             {
-                if (divices[i].isFrontFacing)
+                if (devices[i].isFrontFacing)
                 {
                     if (_camera != null)
                     {
                         _camera.Stop();
                     }
-                    _camera = new WebCamTexture(divices[i].name);
+                    _camera = new WebCamTexture(devices[i].name);
                     gameObject.GetComponent<RawImage>().texture = _camera;
                     _camera.Play();
                 }

@@ -13,8 +13,8 @@ public class SetScreen : MonoBehaviour
     {
         float getHeight = Screen.height;
         float getWidth = Screen.width;
-        float defalutValue = getWidth / getHeight;
-        if (defalutValue >= defaultRatio)
+        float screenRatio = getWidth / getHeight;
+        if (screenRatio >= defaultRatio)
         {
             scaler.matchWidthOrHeight = 0;
         }

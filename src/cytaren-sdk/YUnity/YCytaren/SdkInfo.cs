@@ -31,8 +31,8 @@ public class SdkInfo
 
     public static SdkInfo toSdkInfo(Dictionary<string, object> dict)
     {
-        var acsdkType = (AdSdkType) Enum.Parse(typeof(AdSdkType), dict["sdkType"].ToString());
-        var aNoAd = Boolean.Parse(dict["noAd"].ToString());
-        return new SdkInfo(acsdkType, aNoAd);
+        var sdkType = (AdSdkType) Enum.Parse(typeof(AdSdkType), dict["sdkType"].ToString());
+        var noAd = Boolean.Parse(dict["noAd"].ToString());
+        return new SdkInfo(sdkType, noAd);
     }
 }
