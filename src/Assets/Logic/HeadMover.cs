@@ -21,7 +21,7 @@ public class HeadMover : MonoBehaviour
             activ = true;
             Vector3 direction = _pos - transform.position;
             direction.Normalize();
-            float angle = Mathf.Atan2(direction.x, -direction.y) * 1.4323945f;
+            float angle = Mathf.Atan2(direction.x, -direction.y) * (Mathf.Rad2Deg / 40);
             transform.localRotation = Quaternion.Lerp(transform.localRotation, Quaternion.AngleAxis(angle, Vector3.forward), 5f * Time.deltaTime);
             if (_eyes != null)
             {
