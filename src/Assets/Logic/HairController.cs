@@ -10,7 +10,7 @@ public class HairController : MonoBehaviour
         _hairTest.StartGame();
         for (int i = 0; i < _hair.Length; i++)
         {
-            _hair[i].SetHaire(idPlayer, _hair[i].GetComponent<Transform>().localScale.y);
+            _hair[i].SetHaire(idPlayer, _hair[i].transform.localScale.y);
         }
     }
 }

@@ -45,21 +45,21 @@ public class HairTest : MonoBehaviour
         for (int i = 0; i < hair.Length; i++)
         {
             Vector2 posData = default(Vector2);
-            float.TryParse($"{_dictionaryLines[i][0]}", NumberStyles.Any, new CultureInfo("en-US"), out posData.x);
-            float.TryParse($"{_dictionaryLines[i][1]}", NumberStyles.Any, new CultureInfo("en-US"), out posData.y);
-            int layerData = int.Parse($"{_dictionaryLines[i][2]}");
-            Quaternion rotData = default(Quaternion); float.TryParse($"{_dictionaryLines[i][3]}", NumberStyles.Any, new CultureInfo("en-US"), out rotData.x);
-            float.TryParse($"{_dictionaryLines[i][4]}", NumberStyles.Any, new CultureInfo("en-US"), out rotData.y);
-            float.TryParse($"{_dictionaryLines[i][5]}", NumberStyles.Any, new CultureInfo("en-US"), out rotData.z);
-            float.TryParse($"{_dictionaryLines[i][6]}", NumberStyles.Any, new CultureInfo("en-US"), out rotData.w);
+            float.TryParse(_dictionaryLines[i][0], NumberStyles.Any, new CultureInfo("en-US"), out posData.x);
+            float.TryParse(_dictionaryLines[i][1], NumberStyles.Any, new CultureInfo("en-US"), out posData.y);
+            int layerData = int.Parse(_dictionaryLines[i][2]);
+            Quaternion rotData = default(Quaternion); float.TryParse(_dictionaryLines[i][3], NumberStyles.Any, new CultureInfo("en-US"), out rotData.x);
+            float.TryParse(_dictionaryLines[i][4], NumberStyles.Any, new CultureInfo("en-US"), out rotData.y);
+            float.TryParse(_dictionaryLines[i][5], NumberStyles.Any, new CultureInfo("en-US"), out rotData.z);
+            float.TryParse(_dictionaryLines[i][6], NumberStyles.Any, new CultureInfo("en-US"), out rotData.w);
             Vector2 sclData = default(Vector2);
-            float.TryParse($"{_dictionaryLines[i][7]}", NumberStyles.Any, new CultureInfo("en-US"), out sclData.x);
-            float.TryParse($"{_dictionaryLines[i][8]}", NumberStyles.Any, new CultureInfo("en-US"), out sclData.y);
-            hair[i].transform.localPosition = new Vector2(posData.x, posData.y);
+            float.TryParse(_dictionaryLines[i][7], NumberStyles.Any, new CultureInfo("en-US"), out sclData.x);
+            float.TryParse(_dictionaryLines[i][8], NumberStyles.Any, new CultureInfo("en-US"), out sclData.y);
+            hair[i].transform.localPosition = posData;
             hair[i].GetComponent<Hair>().layer = layerData;
             hair[i].transform.localRotation = rotData;
             hair[i].transform.localScale = sclData;
-            int newID = int.Parse($"{_dictionaryLines[i][9]}");
+            int newID = int.Parse(_dictionaryLines[i][9]);
             hair[i].GetComponent<Hair>().SetSpriteHair(newID);
         }
     }

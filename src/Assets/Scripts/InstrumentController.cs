@@ -104,7 +104,6 @@ public class InstrumentController : MonoBehaviour
                                 _saund.WorkInstrument(0);
                                 _shampooAll[countInputBuble].SetActive(true);
                                 _shampooAll[countInputBuble].transform.position = worldPoint;
-                                int layer = hit.collider.GetComponent<Hair>().layer;
                                 _shampooAll[countInputBuble].GetComponent<Buble>().ActivBuble(150);
                                 if (countInputBuble< _shampooAll.Count-1)
                                 {

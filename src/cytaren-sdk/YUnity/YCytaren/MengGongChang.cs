@@ -13,8 +13,7 @@ public class MengGongChang
     {
         get
         {
-            int sec = 30;
-            return sec;
+            return 30;
         }
     }
 

@@ -144,8 +144,7 @@ public class Momoyu
             {
                 return;
             }
-            object[] args1 = new object[] { offset };
-            CytarenSdk.UnityJo.CallStatic("showBanner", args1);
+            CytarenSdk.UnityJo.CallStatic("showBanner", offset);
         }
     }
 

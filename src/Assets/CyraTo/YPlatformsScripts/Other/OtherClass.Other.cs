@@ -11,7 +11,7 @@ namespace CyraTo.Platforms.Other{
         public static bool m_isfacebookBanner;
         public static bool m_isfacebookInterstitial;
 
-        new void Start(){
+        void Start(){
             if (Application.platform == RuntimePlatform.Android){
                 this.GetStoreIdentifier();
             }

@@ -50,8 +50,7 @@ public class LoadingVideoAdsProcess : MonoBehaviour
     {
         if (_isFail)
         {
-            var tmp = isCn ? "视频加载失败!!" : "Video Loading Fail !!";
-            loading_result.GetComponent<Text>().text = tmp;
+            loading_result.GetComponent<Text>().text = isCn ? "视频加载失败!!" : "Video Loading Fail !!";
         }
 
         loading_ads.SetActive(true);

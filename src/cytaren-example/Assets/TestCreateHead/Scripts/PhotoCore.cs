@@ -55,9 +55,7 @@ public class PhotoCore : MonoBehaviour
 
     bool CheckIfPermissionDenied(NativeGallery.Permission perm)
     {
-        bool ret = (perm == NativeGallery.Permission.Denied);
-
-        return (ret);
+        return perm == NativeGallery.Permission.Denied;
     }
 
     IEnumerator LoadImageAsync(string path)
@@ -128,7 +126,7 @@ public class PhotoCore : MonoBehaviour
     public void SaveImageToPhone(Texture2D texture)
     {
         string name = "SSS-P-" + System.DateTime.Now.ToString("yyyyMMdd-hhmmss");
-        NativeGallery.Permission permission = NativeGallery.SaveImageToGallery(texture, name, "Image.png");
+        NativeGallery.SaveImageToGallery(texture, name, "Image.png");
 
     }
 
@@ -168,7 +166,7 @@ public class PhotoCore : MonoBehaviour
             //参数3：height 获得图像的高
             //参数4：requestedFPS 获得图像播放帧率最高30
             webCamTexture = new WebCamTexture(CamName, maxl,
-                (maxl == Screen.height) ? (int)(Screen.width) : (int)(Screen.height), 30);
+                (maxl == Screen.height) ? Screen.width : Screen.height, 30);
             //WrapMode指定了在材质贴图的范围之外如何采样像素
             webCamTexture.wrapMode = TextureWrapMode.Repeat;
 
