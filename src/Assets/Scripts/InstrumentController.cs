@@ -30,9 +30,9 @@ public class InstrumentController : MonoBehaviour
     Vector2 worldPoint;
     int countInputBuble = 0;
     int countInputShover = 0;
-    private int _playSaund_0 = 0;
-    private int _playSaund_1 = 0;
-    private int _playSaund_3 = 0;
+    private int _playSaundSoaping = 0;
+    private int _playSaundTowel = 0;
+    private int _playSaundHappy = 0;
     public int idInstrument;
     float _timeInput = 0;
 
@@ -760,7 +760,7 @@ public class InstrumentController : MonoBehaviour
                 {
                     case 0:
                         _player.MoveInstrument("ToolSelection");
-                        if (_playSaund_3==0)
+                        if (_playSaundHappy==0)
                         {
                             int _happy = UnityEngine.Random.Range(3, 5);
                             _saund.HappyPlayer(_happy);
@@ -770,7 +770,7 @@ public class InstrumentController : MonoBehaviour
                         break;
                     case 1:
                         _player.MoveInstrument("ToolSelection_2");
-                        if (_playSaund_3 == 0)
+                        if (_playSaundHappy == 0)
                         {
                             int _happy = UnityEngine.Random.Range(5, 7);
                             _saund.HappyPlayer(_happy);
@@ -779,12 +779,12 @@ public class InstrumentController : MonoBehaviour
                 }
                 _usedAnim = false;
                 _timeAnimation = 0;
-                _playSaund_1 = 0;
-                _playSaund_0 = 0;
-                _playSaund_3++;
-                if (_playSaund_3 == 2)
+                _playSaundTowel = 0;
+                _playSaundSoaping = 0;
+                _playSaundHappy++;
+                if (_playSaundHappy == 2)
                 {
-                    _playSaund_3 = 0;
+                    _playSaundHappy = 0;
                 }
                 break;
             case 1:
@@ -795,7 +795,7 @@ public class InstrumentController : MonoBehaviour
                     {
                         case 0:
                             _player.MoveInstrument("Soaping");
-                            if (_playSaund_0 == 0)
+                            if (_playSaundSoaping == 0)
                             {
                                 _saund.SuprisedPlayer();
                             }
@@ -804,7 +804,7 @@ public class InstrumentController : MonoBehaviour
                             break;
                         case 1:
                             _player.MoveInstrument("Soaping_1");
-                            if (_playSaund_0 == 0)
+                            if (_playSaundSoaping == 0)
                             {
                                 _saund.SuprisedPlayer();
                             }
@@ -813,7 +813,7 @@ public class InstrumentController : MonoBehaviour
                             break;
                         case 2:
                             _player.MoveInstrument("Soaping_2");
-                            if (_playSaund_0 == 0)
+                            if (_playSaundSoaping == 0)
                             {
                                 _saund.SuprisedPlayer();
                             }
@@ -828,10 +828,10 @@ public class InstrumentController : MonoBehaviour
                     _timeAnimation = 0;
                     _usedAnim = false;
                 }
-                _playSaund_0++;
-                if (_playSaund_0 == 2)
+                _playSaundSoaping++;
+                if (_playSaundSoaping == 2)
                 {
-                    _playSaund_0 = 0;
+                    _playSaundSoaping = 0;
                 }
                 break;
             case 2:
@@ -842,7 +842,7 @@ public class InstrumentController : MonoBehaviour
                     {
                         case 0:
                             _player.MoveInstrument("Towel_3");
-                            if (_playSaund_1 == 0) {
+                            if (_playSaundTowel == 0) {
                                 _saund.SuprisedPlayer();
                             }
                             _usedAnim = true;
@@ -850,7 +850,7 @@ public class InstrumentController : MonoBehaviour
                             break;
                         case 1:
                             _player.MoveInstrument("Towel_1");
-                            if (_playSaund_1 == 0)
+                            if (_playSaundTowel == 0)
                             {
                                 _saund.SuprisedPlayer();
                             }
@@ -859,7 +859,7 @@ public class InstrumentController : MonoBehaviour
                             break;
                         case 2:
                             _player.MoveInstrument("Towel_2");
-                            if (_playSaund_1 == 0)
+                            if (_playSaundTowel == 0)
                             {
                                 _saund.SuprisedPlayer();
                             }
@@ -875,10 +875,10 @@ public class InstrumentController : MonoBehaviour
                     _timeAnimation = 0;
                     _usedAnim = false;
                 }
-                _playSaund_1++;
-                if (_playSaund_1 == 2)
+                _playSaundTowel++;
+                if (_playSaundTowel == 2)
                 {
-                    _playSaund_1 = 0;
+                    _playSaundTowel = 0;
                 }
                 break;
             case 3:
@@ -903,8 +903,8 @@ public class InstrumentController : MonoBehaviour
 
                 _usedAnim = false;
                 _timeAnimation = 0;
-                _playSaund_1 = 0;
-                _playSaund_0 = 0;
+                _playSaundTowel = 0;
+                _playSaundSoaping = 0;
                 break;
         }
     }
