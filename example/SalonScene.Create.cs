@@ -1,4 +1,4 @@
-// The host's part: every object and serialized field of the salon scene that the jobs reach.
+// The host's part: every object and serialized field of the salon scene that the scripts reach.
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;

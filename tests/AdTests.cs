@@ -7,7 +7,7 @@ using CyraTo.Platforms.Other;
 using UnityEngine;
 using Xunit;
 
-// Jobs 12 and 13, the SDK and CyraTo calls, then the channels' timing rules.
+// The SDK and CyraTo calls, then the channels' timing rules.
 public class AdTests
 {
     private class HeardNotifier : Notifier
