@@ -48,7 +48,8 @@ public class HairTest : MonoBehaviour
             float.TryParse(_dictionaryLines[i][0], NumberStyles.Any, new CultureInfo("en-US"), out posData.x);
             float.TryParse(_dictionaryLines[i][1], NumberStyles.Any, new CultureInfo("en-US"), out posData.y);
             int layerData = int.Parse(_dictionaryLines[i][2]);
-            Quaternion rotData = default(Quaternion); float.TryParse(_dictionaryLines[i][3], NumberStyles.Any, new CultureInfo("en-US"), out rotData.x);
+            Quaternion rotData = default(Quaternion);
+            float.TryParse(_dictionaryLines[i][3], NumberStyles.Any, new CultureInfo("en-US"), out rotData.x);
             float.TryParse(_dictionaryLines[i][4], NumberStyles.Any, new CultureInfo("en-US"), out rotData.y);
             float.TryParse(_dictionaryLines[i][5], NumberStyles.Any, new CultureInfo("en-US"), out rotData.z);
             float.TryParse(_dictionaryLines[i][6], NumberStyles.Any, new CultureInfo("en-US"), out rotData.w);

@@ -25,12 +25,12 @@ public class ADS_Center : MonoBehaviour
         _closeButton.onClick.AddListener(Close);
     }
 
-    // flag: the player may decline, so the close button is shown beside the confirm button.
-    public void ADD_TipPanl(string message, bool flag, Action onConfirm)
+    // showClose: the player may decline, so the close button is shown beside the confirm button.
+    public void ADD_TipPanl(string message, bool showClose, Action onConfirm)
     {
         _tipText.text = message;
         _onConfirm = onConfirm;
-        _closeButton.gameObject.SetActive(flag);
+        _closeButton.gameObject.SetActive(showClose);
         _tipPanel.SetActive(true);
     }
 
